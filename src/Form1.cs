@@ -159,14 +159,11 @@ namespace Adding_an_expression_column
 			// The evaluator hands the function its arguments as one string joined by the grid
 			// culture's list separator, so splitting on that same character recovers them; the
 			// separator string must be exactly one character or ToChar throws.
-			char c = System.Convert.ToChar(gridGroupingControl1.Culture.TextInfo.ListSeparator);
-			string t = s;
-			string[] s1 = t.Split(c);
-			string s2 = s1[0];
+			char separator = System.Convert.ToChar(gridGroupingControl1.Culture.TextInfo.ListSeparator);
+			string[] args = s.Split(separator);
 			// Assumes at least two arguments; a call with one throws IndexOutOfRange, and
 			// arguments past the second are dropped.
-			string s3 = s1[1];
-			return(s2 + s3);
+			return(args[0] + args[1]);
 		}
 	}
 }
